@@ -23,7 +23,7 @@ namespace R_StreamExtendedLibrary
             
             // The body must start with a "datas" element or this throws.
             reader.ReadStartElement("datas");
-            while(!reader.EOF)
+            while(reader.IsStartElement())
             {
                 // Each record is built only when requested.
                 E obj = (E)serializer.Deserialize(reader);

@@ -26,8 +26,7 @@ namespace R_StreamExtendedLibrary
             while(reader.IsStartElement())
             {
                 // Each record is built only when requested.
-                E obj = (E)serializer.Deserialize(reader);
-                yield return obj;
+                yield return (E)serializer.Deserialize(reader);
             }
             reader.ReadEndElement();
         }
